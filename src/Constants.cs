@@ -1,10 +1,7 @@
-using A10024_DDA.BGData;
 using System;
 using System.Runtime.InteropServices;
 using A10024_DDA.LanguageSupport;
-using A10024_DDA.LogGenerator;
 using System.Management;
-using A10024_DDA.Drivers;
 
 public class A12010_Constants
 {

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Threading;
 using A10024_DDA.Properties;
 using A10024_DDA.LanguageSupport;
-using USBClassLibrary;
 
 namespace A10024_DDA
 {

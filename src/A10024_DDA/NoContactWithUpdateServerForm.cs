@@ -49,7 +49,7 @@ namespace A10024_DDA
 		{
 			// The form does not retry by itself. It only queues the retry event with
 			// SoftwareTransmitter.
-			this.TriggerEvent(ParentForm.LPF_DDA_RETRY_SEND_ANALYZER_DATA);
+			this.TriggerEvent(A10024_DDA.ParentForm.LPF_DDA_RETRY_SEND_ANALYZER_DATA);
 		}
 		private void pictureBox2_Click(object sender, System.EventArgs e)
 		{

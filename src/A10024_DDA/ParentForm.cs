@@ -28,6 +28,32 @@ namespace A10024_DDA
 		public const int TERR_PUMP_SUSPENDED = 6;
 		public const int TERR_DEVICE_NOT_OFF = 33;
 		public const int TERR_FREESTYLE_RUNNING = 34;
+		/// <summary>
+		/// The class (top byte) of the events that open each view.
+		/// </summary>
+		public enum BaseFormEvents : uint
+		{
+			DETECT_EVENT_BASE = 0x01000000,
+			UPDATE_PROGRESS_EVENT_BASE = 0x02000000,
+			UPLOAD_FAIL_EVENT_BASE = 0x03000000,
+			UPDATE_EVENT_BASE = 0x04000000,
+			G6_EVENT_BASE = 0x05000000,
+			TRANSFER_SUCCESS_EVENT_BASE = 0x06000000,
+			NO_CONTACT_EVENT_BASE = 0x07000000,
+			UPDATE_SUCCESS_EVENT_BASE = 0x08000000,
+			UPDATE_FAILURE_EVENT_BASE = 0x09000000,
+			ANIMAS_INSTRUCTION_EVENT_BASE = 0x0A000000
+		}
+		/// <summary>
+		/// Commands that the views send to the transmitter.
+		/// </summary>
+		public enum ExternalDownloadEvents : uint
+		{
+			EVENT_EXIT = 0x81000002,
+			EVENT_RETRY_DOWNLOADING = 0x81000003,
+			EVENT_CANCEL = LPF_DDA_OP_CANCELLED,
+			EVENT_UPLOAD_ANOTHER = 0x81000007
+		}
 		protected A10024_DDA.MainForm main_form_;
 		public uint triggered_event_;
 		/// <summary>
@@ -81,7 +107,7 @@ namespace A10024_DDA
 			this.never_show_logout_dialog_ = false;
 			// The dialog always starts hidden, whatever logout_dialog_enabled says.
 			this.HideLogoutDialog();
-			ParentForm.analyzer_event_ = (uint)0;
+			A10024_DDA.ParentForm.analyzer_event_ = (uint)0;
 		}
 		public ParentForm()
 			: this(true)
@@ -89,7 +115,7 @@ namespace A10024_DDA
 		}
 		public void ForceCancelledByUser()
 		{
-			ParentForm.analyzer_event_ = ParentForm.LPF_DDA_OP_CANCELLED;
+			A10024_DDA.ParentForm.analyzer_event_ = A10024_DDA.ParentForm.LPF_DDA_OP_CANCELLED;
 		}
 		protected void WhiteBackground()
 		{
@@ -249,29 +275,29 @@ namespace A10024_DDA
 			int server_error_code = A10010_DLL.SoftwareTransmitter.STLServerErrorCode();
 			int terminal_error_code = A10010_DLL.SoftwareTransmitter.STLTerminalErrorCode();
 			string error_text = "";
-			if (triggered_event == ParentForm.LPF_DDA_INVALID_TERMINAL_SERNO)
+			if (triggered_event == A10024_DDA.ParentForm.LPF_DDA_INVALID_TERMINAL_SERNO)
 			{
 				error_text = string.Format("{0}", A10024_DDA.LanguageSupport.A10024Resource.ErrorTextInvalidTerminalSERNO);
 			}
-			else if (triggered_event == ParentForm.LPF_DDA_INVALID_TERMINAL_SWID)
+			else if (triggered_event == A10024_DDA.ParentForm.LPF_DDA_INVALID_TERMINAL_SWID)
 			{
 				error_text = string.Format("{0}", A10024_DDA.LanguageSupport.A10024Resource.ErrorTextInvalidTerminalSWID);
 			}
-			else if (triggered_event == ParentForm.LPF_DDA_SEND_MESSAGE_FAILED)
+			else if (triggered_event == A10024_DDA.ParentForm.LPF_DDA_SEND_MESSAGE_FAILED)
 			{
 				error_text = string.Format("{0}", A10024_DDA.LanguageSupport.A10024Resource.ErrorTextNetworkConnectionFailed);
 			}
-			else if (triggered_event == ParentForm.LPF_DDA_EXTRACT_FAILED)
+			else if (triggered_event == A10024_DDA.ParentForm.LPF_DDA_EXTRACT_FAILED)
 			{
-				if (terminal_error_code == ParentForm.TERR_PUMP_SUSPENDED)
+				if (terminal_error_code == A10024_DDA.ParentForm.TERR_PUMP_SUSPENDED)
 				{
 					error_text = string.Format("{0}", A10024_DDA.LanguageSupport.A10024Resource.ErrorTextPumpSuspended);
 				}
-				else if (terminal_error_code == ParentForm.TERR_DEVICE_NOT_OFF)
+				else if (terminal_error_code == A10024_DDA.ParentForm.TERR_DEVICE_NOT_OFF)
 				{
 					error_text = string.Format("{0}", A10024_DDA.LanguageSupport.A10024Resource.ErrorTextDeviceNotTurnedOff);
 				}
-				else if (terminal_error_code == ParentForm.TERR_FREESTYLE_RUNNING)
+				else if (terminal_error_code == A10024_DDA.ParentForm.TERR_FREESTYLE_RUNNING)
 				{
 					error_text = string.Format("{0}", A10024_DDA.LanguageSupport.A10024Resource.ErrorTextFreeStyleDataHubNotRunning);
 				}
@@ -283,7 +309,7 @@ namespace A10024_DDA
 					error_text = string.Format("{1} (Code: T{0})\u200E", terminal_error_code, A10024_DDA.LanguageSupport.A10024Resource.ErrorTextExtractionFailed);
 				}
 			}
-			else if (triggered_event == ParentForm.LPF_DDA_INVALID_DEVICE)
+			else if (triggered_event == A10024_DDA.ParentForm.LPF_DDA_INVALID_DEVICE)
 			{
 				// The research variant leaves out the sentence asking for compatibility.
 				if (UploaderForm.variant_ == Variant.TELDARIO_RESEARCH)
@@ -295,25 +321,25 @@ namespace A10024_DDA
 					error_text = string.Format("{0} {1}", A10024_DDA.LanguageSupport.A10024Resource.ErrorTextTeldarioDeviceNotSupported, A10024_DDA.LanguageSupport.A10024Resource.ErrorTextTeldarioDeviceRequestCompability);
 				}
 			}
-			else if (triggered_event == ParentForm.LPF_DDA_OP_CANCELLED)
+			else if (triggered_event == A10024_DDA.ParentForm.LPF_DDA_OP_CANCELLED)
 			{
 				error_text = string.Format("{0}", A10024_DDA.LanguageSupport.A10024Resource.ErrorTextTransmissionCancelledByUser);
 			}
 			else
 			{
-				if (server_error_code == ParentForm.UL_ERR_SUBSCRIPTION_LEVEL)
+				if (server_error_code == A10024_DDA.ParentForm.UL_ERR_SUBSCRIPTION_LEVEL)
 				{
 					error_text = string.Format("{0}", A10024_DDA.LanguageSupport.A10024Resource.ErrorTextSubscriptionLevel);
 				}
-				else if (server_error_code == ParentForm.UL_ERR_NO_EMPTY_SLOTS)
+				else if (server_error_code == A10024_DDA.ParentForm.UL_ERR_NO_EMPTY_SLOTS)
 				{
 					error_text = string.Format("{0}", A10024_DDA.LanguageSupport.A10024Resource.ErrorTextTooManyPumpsRegistered);
 				}
-				else if (server_error_code == ParentForm.UL_ERR_MODEL_NOT_ALLOWED)
+				else if (server_error_code == A10024_DDA.ParentForm.UL_ERR_MODEL_NOT_ALLOWED)
 				{
 					error_text = string.Format("{1} (Code: B{0})\u200E", server_error_code, A10024_DDA.LanguageSupport.A10024Resource.ErrorTextDeviceNotAllowed);
 				}
-				else if (server_error_code != ParentForm.UL_ERR_NONE)
+				else if (server_error_code != A10024_DDA.ParentForm.UL_ERR_NONE)
 				{
 					// Any other nonzero server code is shown with a B prefix, e.g. "(Code:
 					// B3003)". A zero code gives the generic text with no code.

@@ -45,7 +45,7 @@ namespace A10024_DDA
 
             // Only events whose top byte matches the G6 base are taken; anything else returns
             // false and leaves the progress alone.
-            if ((triggered_event & 0xFF000000) == (uint)ParentForm.BaseFormEvents.G6_EVENT_BASE)
+            if ((triggered_event & 0xFF000000) == (uint)A10024_DDA.ParentForm.BaseFormEvents.G6_EVENT_BASE)
             {
                 result = true;
                 // Event low 24 bits carry the stage percent, clamped to 100, then scaled into
@@ -66,6 +66,7 @@ namespace A10024_DDA
                 percent_label.Text = String.Format("{0}%", ProgressInfo.Get());
                 percent_label.Refresh();
                 pb_transparent.Refresh();
+                progress_bar_.Value = Convert.ToInt32(ProgressInfo.Get());
             }
         }
 
@@ -73,7 +74,7 @@ namespace A10024_DDA
         private void cancel_button__Click(object sender, EventArgs e)
         {
             // Trigger a external event on the main form
-            TriggerEvent((uint)ParentForm.ExternalDownloadEvents.EVENT_CANCEL);
+            TriggerEvent((uint)A10024_DDA.ParentForm.ExternalDownloadEvents.EVENT_CANCEL);
         }
     }
 }

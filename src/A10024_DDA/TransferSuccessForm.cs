@@ -78,12 +78,12 @@ namespace A10024_DDA
         private void quit_button__Click(object sender, EventArgs e)
         {
             // Trigger a external event on the main form
-            TriggerEvent((uint)ParentForm.ExternalDownloadEvents.EVENT_EXIT);
+            TriggerEvent((uint)A10024_DDA.ParentForm.ExternalDownloadEvents.EVENT_EXIT);
         }
         private void upload_button__Click(object sender, EventArgs e)
         {
             // Trigger a external event on the main form
-            TriggerEvent((uint)ParentForm.ExternalDownloadEvents.EVENT_UPLOAD_ANOTHER);
+            TriggerEvent((uint)A10024_DDA.ParentForm.ExternalDownloadEvents.EVENT_UPLOAD_ANOTHER);
         }
         /// <summary>
         /// Any failure to get the URL or start the browser is swallowed, so the click just does

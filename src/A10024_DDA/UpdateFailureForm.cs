@@ -49,7 +49,7 @@ namespace A10024_DDA
         private void retry_download_button__Click(object sender, EventArgs e)
         {
             // Trigger a external event on the main form
-            TriggerEvent((uint)ParentForm.ExternalDownloadEvents.EVENT_RETRY_DOWNLOADING);
+            TriggerEvent((uint)A10024_DDA.ParentForm.ExternalDownloadEvents.EVENT_RETRY_DOWNLOADING);
         }
     }
 }

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
 using A10010_DLL;
-using A10024_DDA.DesignSupport;
 using A10024_DDA.LanguageSupport;
 using A10024_DDA.Properties;
 using MSHTML;

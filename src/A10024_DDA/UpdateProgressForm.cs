@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using A10024_DDA.DesignSupport;
 using A10024_DDA.LanguageSupport;
 using A10024_DDA.Properties;
 

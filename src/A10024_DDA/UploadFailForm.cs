@@ -88,10 +88,10 @@ namespace A10024_DDA
 		
 			// Events whose high byte is 0x03, and the cancel event, replace the stored analyzer
 			// event. Any other trigger leaves the earlier event as the one whose text is shown.
-			if((A10024_DDA.ParentForm.triggered_event_ & 0xFF000000) == 0x03000000)
-				A10024_DDA.ParentForm.analyzer_event_ = A10024_DDA.ParentForm.triggered_event_;
-		    else if(A10024_DDA.ParentForm.triggered_event_ == (uint)A10024_DDA.AnalyzerEvent.AnalyzerEvent_CancelUpload)
-				A10024_DDA.ParentForm.analyzer_event_ = A10024_DDA.ParentForm.triggered_event_;
+			if((this.triggered_event_ & 0xFF000000) == 0x03000000)
+				A10024_DDA.ParentForm.analyzer_event_ = this.triggered_event_;
+		    else if(this.triggered_event_ == (uint)A10024_DDA.AnalyzerEvent.AnalyzerEvent_CancelUpload)
+				A10024_DDA.ParentForm.analyzer_event_ = this.triggered_event_;
 
 
 			this.transfer_failure_description_.SetLinkText( 

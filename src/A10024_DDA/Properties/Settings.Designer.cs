@@ -13,4 +13,8 @@ internal sealed class Settings : ApplicationSettingsBase
     public Settings()
     {
     }
+
+    [ApplicationScopedSetting]
+    [DefaultSettingValue("TELDARIO")]
+    public string Variant => (string)this["Variant"];
 }
