@@ -7,7 +7,7 @@ namespace RichTextBoxLinks
 {
 	/// <summary>
 	/// A rich text box whose InsertLink makes a piece of its text a link: a click on it raises
-	/// LinkClicked with that text. Setting Text or Rtf forgets the links.
+	/// LinkClicked with that text. Setting Rtf forgets the links.
 	/// </summary>
 	public class RichTextBoxEx : RichTextBox
 	{
@@ -25,27 +25,35 @@ namespace RichTextBoxLinks
 			set { links_.Clear(); base.Rtf = value; }
 		}
 
-		public override string Text
-		{
-			get { return base.Text; }
-			set { links_.Clear(); base.Text = value; }
-		}
-
 		/// <summary>
 		/// Makes the text that stands at position a link: blue and underlined.
 		/// </summary>
 		public void InsertLink(string text, int position)
 		{
 			if (position < 0 || position + text.Length > TextLength) { return; }
+			links_.RemoveAll(link => link.Key == position);
+			links_.Add(new KeyValuePair<int, string>(position, text));
+			show_link(position, text.Length);
+		}
+
+		/// <summary>
+		/// Creating the window lays the text out anew, so the links get their look again.
+		/// </summary>
+		protected override void OnHandleCreated(System.EventArgs e)
+		{
+			base.OnHandleCreated(e);
+			foreach (var link in links_) { show_link(link.Key, link.Value.Length); }
+		}
+
+		private void show_link(int position, int length)
+		{
 			int selection_start = SelectionStart;
 			int selection_length = SelectionLength;
-			Select(position, text.Length);
+			Select(position, length);
 			SelectionColor = Color.Blue;
 			Font font = SelectionFont ?? Font;
 			SelectionFont = new Font(font, font.Style | FontStyle.Underline);
 			Select(selection_start, selection_length);
-			links_.RemoveAll(link => link.Key == position);
-			links_.Add(new KeyValuePair<int, string>(position, text));
 		}
 
 		protected override void OnMouseDown(MouseEventArgs e)
