@@ -38,11 +38,11 @@ namespace A10024_DDA
 			}
 			if (Thread.CurrentThread.CurrentUICulture.ToString().StartsWith("ar"))
 			{
-				// Arabic mirrors each control across the form, x' = Width - controlWidth - x. For
-				// example, a 400-wide form with a 50-wide control at x 20 puts it at x 330. This
+				// Arabic mirrors each control across its panel, x' = panel Width - controlWidth - x. For
+				// example, a 400-wide panel with a 50-wide control at x 20 puts it at x 330. This
 				// must run after InitializeComponent so the resource sizes are already applied.
-				this.uploaderLinkLabel2.Location = new Point(this.Width - this.uploaderLinkLabel2.Size.Width - this.uploaderLinkLabel2.Location.X, this.uploaderLinkLabel2.Location.Y);
-				this.pictureBox1.Location = new Point(this.Width - this.pictureBox1.Size.Width - this.pictureBox1.Location.X, this.pictureBox1.Location.Y);
+				this.uploaderLinkLabel2.Location = new Point(this.uploaderPanel1.Width - this.uploaderLinkLabel2.Size.Width - this.uploaderLinkLabel2.Location.X, this.uploaderLinkLabel2.Location.Y);
+				this.pictureBox1.Location = new Point(this.uploaderPanel1.Width - this.pictureBox1.Size.Width - this.pictureBox1.Location.X, this.pictureBox1.Location.Y);
 			}
 		}
 		private void retry_connection_button__Click(object sender, EventArgs e)

@@ -124,7 +124,7 @@ namespace A10024_DDA
 		}
 		protected void GrayBackground()
 		{
-			this.BackColor = System.Drawing.Color.White;
+			this.BackColor = System.Drawing.Color.FromArgb(247, 247, 247);
 			this.copyright.BringToFront();
 		}
 		/// <summary>

@@ -32,6 +32,8 @@ namespace A10024_DDA
 				// Attached before Run so exceptions on the UI thread reach the main form.
 				Application.ThreadException += new ThreadExceptionEventHandler(main_form.UnhandledThreadExceptionHandler);
 				Application.Run(main_form);
+				// Released on the way out, so an instance waiting for it gets it and not an abandoned mutex.
+				mutex.ReleaseMutex();
 			}
 		}
 	}

@@ -39,10 +39,10 @@ namespace A10024_DDA
             }
             if (Thread.CurrentThread.CurrentUICulture.ToString().StartsWith("ar"))
             {
-                // Arabic mirrors these two controls horizontally using the form width, keeping the
+                // Arabic mirrors these two controls horizontally using their panel's width, keeping the
                 // same margin from the opposite edge; e.g. Width 300, X 20, width 40 gives X 240.
-                uploaderLinkLabel2.Location = new Point(Width - uploaderLinkLabel2.Size.Width - uploaderLinkLabel2.Location.X, uploaderLinkLabel2.Location.Y);
-                pictureBox1.Location = new Point(Width - pictureBox1.Size.Width - pictureBox1.Location.X, pictureBox1.Location.Y);
+                uploaderLinkLabel2.Location = new Point(uploaderPanel1.Width - uploaderLinkLabel2.Size.Width - uploaderLinkLabel2.Location.X, uploaderLinkLabel2.Location.Y);
+                pictureBox1.Location = new Point(uploaderPanel1.Width - pictureBox1.Size.Width - pictureBox1.Location.X, pictureBox1.Location.Y);
             }
         }
 

@@ -51,8 +51,9 @@ public class UpdateSuccessForm : ParentForm
             process.Start();
             TriggerEvent(2164260866u);
         }
-        catch (Exception)
+        catch (Exception exception)
         {
+            MessageBox.Show(exception.Message, main_form_.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
     }
 

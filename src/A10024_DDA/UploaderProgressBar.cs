@@ -136,8 +136,6 @@ namespace A10024_DDA
 			backgroundBrush.Dispose();
 
 			progressFillBrush.Dispose();
-
-			g.Dispose();
 		}
 
 		#region Properties
@@ -227,15 +225,16 @@ namespace A10024_DDA
 				Rectangle oldValueRect = this.ClientRectangle;
 				Rectangle newValueRect = this.ClientRectangle;
 
-				// Pixel width of a fill at the clamped value, over the full client width.
+				// Fill point at the clamped value, over the straight part that OnPaint draws
+				// (client width less height).
 				percent = ((float)(this.val_ - this.min_ )) / ((float)(this.max_ - this.min_));
-				oldValueRect.Width = (int)(oldValueRect.Width * percent);
+				oldValueRect.Width = (int)((oldValueRect.Width - oldValueRect.Height) * percent);
 
 				percent = ((float)(oldValue - this.min_)) / ((float)(this.max_ - this.min_));
-				newValueRect.Width = (int)(newValueRect.Width * percent);
+				newValueRect.Width = (int)((newValueRect.Width - newValueRect.Height) * percent);
 
-				// Strip between the two widths. With width 200 and range 0..100, going from 30 to
-				// 50 repaints x=60, 40 wide.
+				// Strip between the two fill points, widened by the leading circle drawn right of
+				// each. With 202x22 and range 0..100, going from 30 to 50 repaints x=54, 58 wide.
 				Rectangle updateRect = new Rectangle();
 				if (oldValueRect.Width > newValueRect.Width)
 				{
@@ -248,6 +247,7 @@ namespace A10024_DDA
 					updateRect.Width = newValueRect.Width - oldValueRect.Width;
 				}
 
+				updateRect.Width += this.ClientRectangle.Height;
 				updateRect.Height = this.Height;
 
 				// Invalidate the changed area only.

@@ -37,7 +37,11 @@ public class JobTests
 			holder.Join();
 			Assert.Equal((A10024Resource.instanceError, A10024Resource.instanceRunning, null), (refused.caption, refused.message, refused.window));
 		}
+		// A second instance, opened while the first runs, gets the mutex once the first has closed.
+		using var second = new Mutex(false, "Global\\A10024_DDA");
 		var started = RunProgram();
+		Assert.True(second.WaitOne(0));
+		second.ReleaseMutex();
 		Assert.Null(started.caption);
 		Assert.True(started.window.IsDisposed);
 		Assert.Contains(started.handlers.GetInvocationList(), handler => handler.Target == started.window);

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -143,6 +144,33 @@ public class RuleTests
 		using var bar = new UploaderProgressBar { Minimum = 10, Maximum = 50 };
 		bar.Value = value;
 		Assert.Equal(kept, bar.Value);
+	}
+
+	[Theory]
+	[InlineData(50, 33)]
+	[InlineData(33, 50)]
+	public void ProgressBarValueRepaintsBothLeadingCirclesAsOnPaintDrawsThem(int from, int to)
+	{
+		using var form = new Form();
+		using var bar = new UploaderProgressBar { Size = new Size(202, 22), Value = from };
+		form.Controls.Add(bar);
+		form.Show();
+		Rectangle repainted = Rectangle.Empty;
+		bar.Invalidated += (sender, e) => repainted = e.InvalidRect;
+		bar.Value = to;
+		// On the 180-wide straight part the 20-wide circle stands at x 59 for 33 and ends at x 110 for 50.
+		Assert.True(repainted.Left <= 59 && repainted.Right >= 110, "repainted " + repainted);
+	}
+
+	[Fact]
+	public void ProgressBarPaintLeavesTheGraphicsOfThePaintEventUsable()
+	{
+		using var bar = new UploaderProgressBar { Size = new Size(202, 22), Value = 50 };
+		using var bitmap = new Bitmap(202, 22);
+		using var graphics = Graphics.FromImage(bitmap);
+		Call(bar, "OnPaint", new PaintEventArgs(graphics, bar.ClientRectangle));
+		graphics.FillRectangle(Brushes.Red, 0, 0, 1, 1);
+		Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel(0, 0).ToArgb());
 	}
 
 	[Theory]
