@@ -52,26 +52,26 @@ public class UpdateForm : ParentForm
 
     public override void ViewDidOpen()
     {
-        var STL_url = "";
-        var schlafen_url = "";
+        var stl_url = "";
+        var release_notes_url = "";
         var update_text = "";
-        var schlafen_download_url = "";
+        var download_url = "";
 
-        SoftwareTransmitter.STLGetUpdateInformationHelper(ref STL_url, ref schlafen_url, ref update_text, ref schlafen_download_url);
+        SoftwareTransmitter.STLGetUpdateInformationHelper(ref stl_url, ref release_notes_url, ref update_text, ref download_url);
         switch (triggered_event_)
         {
             case 67108865:
                 skip_button_.Enabled = false;
                 install_button_.Enabled = true;
                 ConfigureFlatButton(ref skip_button_, ButtonType.BUTTON_WHITE_DEACTIVATED);
-                web_browser_.Url = new Uri(schlafen_url);
+                web_browser_.Url = new Uri(release_notes_url);
                 web_browser_.Visible = true;
                 break;
             case 67108866:
                 skip_button_.Enabled = true;
                 install_button_.Enabled = true;
                 ConfigureFlatButton(ref skip_button_, ButtonType.BUTTON_WHITE);
-                web_browser_.Url = new Uri(schlafen_url);
+                web_browser_.Url = new Uri(release_notes_url);
                 web_browser_.Visible = true;
                 break;
             default:
@@ -85,7 +85,7 @@ public class UpdateForm : ParentForm
 
     private void install_button__Click(object sender, EventArgs e)
     {
-        TriggerEvent(2164260867u);
+        TriggerEvent((uint)ExternalDownloadEvents.EVENT_RETRY_DOWNLOADING);
     }
 
     private void skip_button__Click(object sender, EventArgs e)
