@@ -35,7 +35,7 @@ namespace A10024_DDA
                 );
             }
 
-            TriggerEvent(0x82000001);
+            TriggerEvent(MainForm.ANIMAS_INSTRUCTION_READ);
         }
 
         protected override void Dispose(bool disposing)

@@ -45,7 +45,7 @@ public class UpdateProgressForm : ParentForm
     public override bool HandleEvent(uint triggered_event)
     {
         var flag = false;
-        if ((triggered_event & 4278190080u) == 33554432)
+        if ((triggered_event & 0xFF000000) == (uint)BaseFormEvents.UPDATE_PROGRESS_EVENT_BASE)
         {
             flag = true;
             var num = Math.Min((int)(triggered_event & 0xFFFFFF), 1000) / 10;
@@ -57,7 +57,7 @@ public class UpdateProgressForm : ParentForm
 
     private void cancel_button__Click(object sender, EventArgs e)
     {
-        TriggerEvent(2164260869u);
+        TriggerEvent(LPF_DDA_OP_CANCELLED);
     }
 
     protected override void Dispose(bool disposing)

@@ -49,7 +49,7 @@ public class UpdateSuccessForm : ParentForm
             process.StartInfo.UseShellExecute = false;
             process.StartInfo.FileName = installation_package;
             process.Start();
-            TriggerEvent(2164260866u);
+            TriggerEvent((uint)ExternalDownloadEvents.EVENT_EXIT);
         }
         catch (Exception exception)
         {

@@ -88,7 +88,7 @@ namespace A10024_DDA
 		
 			// Events whose high byte is 0x03, and the cancel event, replace the stored analyzer
 			// event. Any other trigger leaves the earlier event as the one whose text is shown.
-			if((this.triggered_event_ & 0xFF000000) == 0x03000000)
+			if((this.triggered_event_ & 0xFF000000) == (uint)A10024_DDA.ParentForm.BaseFormEvents.UPLOAD_FAIL_EVENT_BASE)
 				A10024_DDA.ParentForm.analyzer_event_ = this.triggered_event_;
 		    else if(this.triggered_event_ == (uint)A10024_DDA.AnalyzerEvent.AnalyzerEvent_CancelUpload)
 				A10024_DDA.ParentForm.analyzer_event_ = this.triggered_event_;
