@@ -81,33 +81,33 @@ namespace A10024_DDA
 
 			// Height of every shape, leaving a 1 pixel margin top and bottom. A 22 pixel high
 			// control gives 20.
-			int vertical_padding = ClientRectangle.Height - 2;
+			int inner_height = ClientRectangle.Height - 2;
 			// A 202 pixel wide control gives 200.
-			int horizontal_padding = ClientRectangle.Width - 2;
+			int inner_width = ClientRectangle.Width - 2;
 
 			// Round left cap: a circle whose diameter equals the bar height.
 			Rectangle left_circle = new Rectangle( 0, 1, 
-				vertical_padding, vertical_padding );
+				inner_height, inner_height );
 			// Straight middle part. It starts at the cap's centre, so with height 20 and width 200
 			// it runs from x=10 and is 180 wide.
-			Rectangle solid_bar = new Rectangle( (vertical_padding/2), 1, 
-				horizontal_padding - vertical_padding, 
-				vertical_padding );
+			Rectangle solid_bar = new Rectangle( (inner_height/2), 1, 
+				inner_width - inner_height, 
+				inner_height );
 			// Filled part of the middle, 2 pixels shorter than the fill point so the leading
 			// circle covers its end. With fill 0.5 the width is 90 - 2 = 88.
-			Rectangle progress_bar = new Rectangle( (vertical_padding/2), 1, 
+			Rectangle progress_bar = new Rectangle( (inner_height/2), 1, 
 				( (int)(
 					( Convert.ToSingle(solid_bar.Width) * fill ) ) ) - 2, 
-					vertical_padding );
+					inner_height );
 			// Round leading edge of the fill, drawn at the fill point. With fill 0.5 it sits at
 			// x=90 with diameter 20.
-			Rectangle line2 = new Rectangle( (int)(
+			Rectangle leading_circle = new Rectangle( (int)(
 				( Convert.ToSingle(solid_bar.Width) * fill ) ), 1,
-				vertical_padding, vertical_padding );
-			// Round right cap, placed so that its right edge ends inside the padded width.
+				inner_height, inner_height );
+			// Round right cap, placed so that its right edge ends inside the inner width.
 			Rectangle right_circle = new Rectangle( 
-				horizontal_padding - vertical_padding - 1, 1, 
-				vertical_padding, vertical_padding );
+				inner_width - inner_height - 1, 1, 
+				inner_height, inner_height );
 
 			// The background goes first so the fill shapes paint over it.
 			g.FillRectangle( backgroundBrush, solid_bar );
@@ -122,12 +122,12 @@ namespace A10024_DDA
 			if (fill == 0)
 			{
 				g.FillEllipse( backgroundBrush, left_circle );
-				g.FillEllipse( backgroundBrush, line2 );
+				g.FillEllipse( backgroundBrush, leading_circle );
 			}
 			else
 			{
 				g.FillEllipse( progressFillBrush, left_circle );
-				g.FillEllipse( progressFillBrush, line2 );
+				g.FillEllipse( progressFillBrush, leading_circle );
 			}
 
 			if (fill > 0)
@@ -228,23 +228,23 @@ namespace A10024_DDA
 				// Fill point at the clamped value, over the straight part that OnPaint draws
 				// (client width less height).
 				percent = ((float)(this.val_ - this.min_ )) / ((float)(this.max_ - this.min_));
-				oldValueRect.Width = (int)((oldValueRect.Width - oldValueRect.Height) * percent);
+				newValueRect.Width = (int)((newValueRect.Width - newValueRect.Height) * percent);
 
 				percent = ((float)(oldValue - this.min_)) / ((float)(this.max_ - this.min_));
-				newValueRect.Width = (int)((newValueRect.Width - newValueRect.Height) * percent);
+				oldValueRect.Width = (int)((oldValueRect.Width - oldValueRect.Height) * percent);
 
 				// Strip between the two fill points, widened by the leading circle drawn right of
 				// each. With 202x22 and range 0..100, going from 30 to 50 repaints x=54, 58 wide.
 				Rectangle updateRect = new Rectangle();
-				if (oldValueRect.Width > newValueRect.Width)
-				{
-					updateRect.X = newValueRect.Size.Width;
-					updateRect.Width = oldValueRect.Width - newValueRect.Width;
-				}
-				else
+				if (newValueRect.Width > oldValueRect.Width)
 				{
 					updateRect.X = oldValueRect.Size.Width;
 					updateRect.Width = newValueRect.Width - oldValueRect.Width;
+				}
+				else
+				{
+					updateRect.X = newValueRect.Size.Width;
+					updateRect.Width = oldValueRect.Width - newValueRect.Width;
 				}
 
 				updateRect.Width += this.ClientRectangle.Height;
