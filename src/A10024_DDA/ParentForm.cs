@@ -60,7 +60,7 @@ namespace A10024_DDA
 		/// This is static, so one value is shared by every form. Each constructor resets it to 0,
 		/// so building any form clears a cancellation set earlier by ForceCancelledByUser.
 		/// </summary>
-		public static uint analyzer_event_ = (uint)0;
+		public static uint analyzer_event_ = 0;
 		private Point top_left_location_;
 		private Point dialog_panel_location_;
 		protected bool logout_dialog_enabled_;
@@ -78,7 +78,7 @@ namespace A10024_DDA
 		private Label dialog_name_label_;
 		private Button ok_button_;
 		private PictureBox about_pb_;
-		private PictureBox bob_;
+		private PictureBox user_icon_pb_;
 		public ParentForm(bool logout_dialog_enabled)
 			: base()
 		{
@@ -99,7 +99,7 @@ namespace A10024_DDA
 				Point tempP = this.logout_button_.Location;
 				this.logout_button_.Location = this.ok_button_.Location;
 				this.ok_button_.Location = tempP;
-				this.bob_.Location = new Point(this.Width - this.bob_.Size.Width - this.bob_.Location.X, this.bob_.Location.Y);
+				this.user_icon_pb_.Location = new Point(this.Width - this.user_icon_pb_.Size.Width - this.user_icon_pb_.Location.X, this.user_icon_pb_.Location.Y);
 				this.about_pb_.Location = new Point(this.Width - this.about_pb_.Size.Width - this.about_pb_.Location.X, this.about_pb_.Location.Y);
 			}
 			this.logout_dialog_enabled_ = logout_dialog_enabled;
@@ -107,7 +107,7 @@ namespace A10024_DDA
 			this.never_show_logout_dialog_ = false;
 			// The dialog always starts hidden, whatever logout_dialog_enabled says.
 			this.HideLogoutDialog();
-			A10024_DDA.ParentForm.analyzer_event_ = (uint)0;
+			A10024_DDA.ParentForm.analyzer_event_ = 0;
 		}
 		public ParentForm()
 			: this(true)
@@ -217,8 +217,8 @@ namespace A10024_DDA
 			this.dialog_proconnect_label_.Enabled = false;
 			this.dialog_email_label_.Visible = false;
 			this.dialog_email_label_.Enabled = false;
-			this.bob_.Visible = false;
-			this.bob_.Enabled = false;
+			this.user_icon_pb_.Visible = false;
+			this.user_icon_pb_.Enabled = false;
 		}
 		public void HideLogoutDialog()
 		{
@@ -375,10 +375,10 @@ namespace A10024_DDA
 			this.name_top_label_ = new System.Windows.Forms.Label();
 			this.copyright = new System.Windows.Forms.Label();
 			this.about_pb_ = new System.Windows.Forms.PictureBox();
-			this.bob_ = new System.Windows.Forms.PictureBox();
+			this.user_icon_pb_ = new System.Windows.Forms.PictureBox();
 			this.dialog_panel_.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.about_pb_)).BeginInit();
-			((System.ComponentModel.ISupportInitialize)(this.bob_)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.user_icon_pb_)).BeginInit();
 			this.SuspendLayout();
 			// 
 			// dialog_panel_
@@ -475,20 +475,20 @@ namespace A10024_DDA
 			this.about_pb_.TabStop = false;
 			this.about_pb_.Click += new System.EventHandler(this.question_mark_label__Click);
 			// 
-			// bob_
+			// user_icon_pb_
 			// 
-			this.bob_.Image = global::A10024_DDA.Properties.Resources.user_icon;
-			resources.ApplyResources(this.bob_, "bob_");
-			this.bob_.Name = "bob_";
-			this.bob_.TabStop = false;
-			this.bob_.Click += new System.EventHandler(this.logout_dialog_open_Click);
+			this.user_icon_pb_.Image = global::A10024_DDA.Properties.Resources.user_icon;
+			resources.ApplyResources(this.user_icon_pb_, "user_icon_pb_");
+			this.user_icon_pb_.Name = "user_icon_pb_";
+			this.user_icon_pb_.TabStop = false;
+			this.user_icon_pb_.Click += new System.EventHandler(this.logout_dialog_open_Click);
 			// 
 			// $this
 			// 
 			resources.ApplyResources(this, "$this");
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(247)))), ((int)(((byte)(247)))), ((int)(((byte)(247)))));
-			this.Controls.Add(this.bob_);
+			this.Controls.Add(this.user_icon_pb_);
 			this.Controls.Add(this.about_pb_);
 			this.Controls.Add(this.dialog_panel_);
 			this.Controls.Add(this.panel1);
@@ -499,7 +499,7 @@ namespace A10024_DDA
 			this.Name = "ParentForm";
 			this.dialog_panel_.ResumeLayout(false);
 			((System.ComponentModel.ISupportInitialize)(this.about_pb_)).EndInit();
-			((System.ComponentModel.ISupportInitialize)(this.bob_)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.user_icon_pb_)).EndInit();
 			this.ResumeLayout(false);
 			this.PerformLayout();
 		}

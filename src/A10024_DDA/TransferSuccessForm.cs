@@ -101,7 +101,7 @@ namespace A10024_DDA
 
                 // Launch default browser
 
-                System.Diagnostics.Process.Start(base_url.ToString());
+                System.Diagnostics.Process.Start(base_url);
             }
             catch (Exception)
             {

@@ -38,21 +38,21 @@ public class UpdateProgressForm : ParentForm
     public override void ViewWillOpen(uint triggered_event)
     {
         base.ViewWillOpen(triggered_event);
-        percent_label_.Text = $"{0}%";
+        percent_label_.Text = "0%";
         progress_bar_.Value = 0;
     }
 
     public override bool HandleEvent(uint triggered_event)
     {
-        var flag = false;
+        var handled = false;
         if ((triggered_event & 0xFF000000) == (uint)BaseFormEvents.UPDATE_PROGRESS_EVENT_BASE)
         {
-            flag = true;
-            var num = Math.Min((int)(triggered_event & 0xFFFFFF), 1000) / 10;
-            percent_label_.Text = $"{num}%";
-            progress_bar_.Value = num;
+            handled = true;
+            var percent = Math.Min((int)(triggered_event & 0xFFFFFF), 1000) / 10;
+            percent_label_.Text = $"{percent}%";
+            progress_bar_.Value = percent;
         }
-        return flag;
+        return handled;
     }
 
     private void cancel_button__Click(object sender, EventArgs e)

@@ -71,9 +71,9 @@ namespace A10024_DDA
 			// - controlWidth - X. On a 400 wide form, a 100 wide control at X=20 moves to X=280.
 			if(System.Threading.Thread.CurrentThread.CurrentUICulture.ToString().StartsWith("ar"))
 			{
-				Point binit = retry_button_.Location;
+				Point retry_location = retry_button_.Location;
 				retry_button_.Location = cancel_button_.Location;
-				cancel_button_.Location = binit;
+				cancel_button_.Location = retry_location;
 				transfer_failure_description_.Location = new Point(this.Width - transfer_failure_description_.Size.Width - transfer_failure_description_.Location.X, transfer_failure_description_.Location.Y);
 				pictureBox2.Location = new Point(this.Width - pictureBox2.Size.Width - pictureBox2.Location.X, pictureBox2.Location.Y);
 			}
