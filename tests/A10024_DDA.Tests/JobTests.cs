@@ -13,11 +13,11 @@ using static A10024_DDA.Tests.TestSupport;
 
 namespace A10024_DDA.Tests;
 
-/// <summary>One test for each job of DESIGN.md, through MainForm and the transmitter stand-in.</summary>
+/// <summary>One test for each job of the program, through MainForm and the transmitter stand-in.</summary>
 public class JobTests
 {
 	[Fact]
-	public void Job01_StartWarnsWhenAnInstanceRunsAndOtherwiseOpensTheMainWindow()
+	public void StartWarnsWhenAnInstanceRunsAndOtherwiseOpensTheMainWindow()
 	{
 		Environment.SetEnvironmentVariable("A10010_HOST_FILE", Path.Combine(NewFolder(), "host.txt"));
 		using (var held = new ManualResetEvent(false))
@@ -76,7 +76,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job02_HeaderShowsTheAccountAndLogOutClearsItAndTheAccountPreferences()
+	public void HeaderShowsTheAccountAndLogOutClearsItAndTheAccountPreferences()
 	{
 		using var session = new Session(Session.Meter);
 		var view = session.WaitFor<TransferSuccessForm>();
@@ -100,7 +100,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job03_AboutShowsTheRevisionTheContactLinksAndCopiesTheLog()
+	public void AboutShowsTheRevisionTheContactLinksAndCopiesTheLog()
 	{
 		using var session = new Session(Session.Meter);
 		var view = session.WaitFor<TransferSuccessForm>();
@@ -127,7 +127,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job04_MeterUploadSearchesThenUploadsAndEndsOnSuccessWithTheDataInTheServerFolder()
+	public void MeterUploadSearchesThenUploadsAndEndsOnSuccessWithTheDataInTheServerFolder()
 	{
 		using var session = new Session("device.kind=");
 		var detect = session.WaitFor<DetectForm>();
@@ -143,7 +143,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job04_CancelOnTheDetectViewEndsOnTheFailureViewCancelledByUser()
+	public void CancelOnTheDetectViewEndsOnTheFailureViewCancelledByUser()
 	{
 		using var session = new Session("device.kind=");
 		Click(session.WaitFor<DetectForm>(), "cancel_button__Click");
@@ -152,7 +152,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job05_PumpInstructionDoNotShowAgainStoresTheMarketVersionAndIsThenSkipped()
+	public void PumpInstructionDoNotShowAgainStoresTheMarketVersionAndIsThenSkipped()
 	{
 		using var session = new Session("device.kind=pump;device.vendor=Example Pumps;device.data=meter.csv");
 		SoftwareTransmitter.STLSetPreferenceInteger("LOCAL::ANIMAS_SHOW_INSTRUCTION", 0); // before the events are pumped
@@ -170,7 +170,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job06_G6TransferPassesTheTransferViewAndEndsOnSuccess()
+	public void G6TransferPassesTheTransferViewAndEndsOnSuccess()
 	{
 		using var session = new Session("device.kind=g6;device.vendor=Example Sensors;device.data=meter.csv");
 		session.WaitFor<TransferSuccessForm>();
@@ -179,7 +179,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job07_SuccessUploadAnotherStartsAgainAndTheResearchEditionHidesViewData()
+	public void SuccessUploadAnotherStartsAgainAndTheResearchEditionHidesViewData()
 	{
 		using var session = new Session(Session.Meter);
 		var success = session.WaitFor<TransferSuccessForm>();
@@ -198,7 +198,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job08_FailureViewShowsTheErrorTextAndTryAgainStartsAgain()
+	public void FailureViewShowsTheErrorTextAndTryAgainStartsAgain()
 	{
 		using var session = new Session(Session.Meter + ";device.failure_event=0x0300000A;device.terminal_code=33");
 		var failure = session.WaitFor<UploadFailForm>();
@@ -209,7 +209,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job09_OfflineServerShowsNoContactWithAboutAndTryAgainStartsAgain()
+	public void OfflineServerShowsNoContactWithAboutAndTryAgainStartsAgain()
 	{
 		using var session = new Session(Session.Meter + ";server.state=offline");
 		var no_contact = session.WaitFor<NoContactWithUpdateServerForm>();
@@ -226,7 +226,7 @@ public class JobTests
 	[InlineData("mandatory", "updateAvailable", true, false)]
 	[InlineData("optional", "updateAvailable", true, true)]
 	[InlineData("nocontact", "UpdateNoContactWithServerTitle", false, false)]
-	public void Job10_UpdateOfferEnablesInstallAndNotNowByItsKind(string mode, string title, bool install, bool not_now)
+	public void UpdateOfferEnablesInstallAndNotNowByItsKind(string mode, string title, bool install, bool not_now)
 	{
 		using var session = new Session("update.mode=" + mode);
 		var offer = session.WaitFor<UpdateForm>();
@@ -236,7 +236,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job11_InstallDownloadsWithProgressAndCancelGoesBackToTheOffer()
+	public void InstallDownloadsWithProgressAndCancelGoesBackToTheOffer()
 	{
 		using var session = new Session("update.mode=optional;update.installer=installer.sh");
 		session.Installer();
@@ -255,7 +255,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job12_InstallOfTheDownloadedUpdateStartsTheInstallerAndClosesTheProgram()
+	public void InstallOfTheDownloadedUpdateStartsTheInstallerAndClosesTheProgram()
 	{
 		using var session = new Session("update.mode=mandatory;update.installer=installer.sh");
 		string marker = Path.Combine(session.Folder, "installed");
@@ -266,7 +266,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job13_MissingInstallerShowsDownloadFailedAndTryAgainDownloadsAgain()
+	public void MissingInstallerShowsDownloadFailedAndTryAgainDownloadsAgain()
 	{
 		using var session = new Session("update.mode=optional;update.installer=installer.sh");
 		Click(session.WaitFor<UpdateForm>(), "install_button__Click");
@@ -280,7 +280,7 @@ public class JobTests
 	[InlineData(Variant.TELDARIO, "AuthenticateInformationTeldario")]
 	[InlineData(Variant.TELDARIO_XT, "AuthenticateInformationTeldarioXT")]
 	[InlineData(Variant.TELDARIO_RESEARCH, "AuthenticateInformationTeldarioResearch")]
-	public void Job14_SignInNoticeShowsTheTextOfTheEdition(Variant edition, string text)
+	public void SignInNoticeShowsTheTextOfTheEdition(Variant edition, string text)
 	{
 		Variant kept = UploaderForm.variant_;
 		try
@@ -293,7 +293,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job15_StringCipherDecryptsWhatItEncryptedWithTheSamePassPhraseOnly()
+	public void StringCipherDecryptsWhatItEncryptedWithTheSamePassPhraseOnly()
 	{
 		const string text = "Jane Doe, CL-0042, jane@example.com";
 		string cipher = StringCipher.Encrypt(text, "pass phrase");
@@ -306,7 +306,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job16_UnhandledExceptionOnTheUiThreadIsShownAndLogged()
+	public void UnhandledExceptionOnTheUiThreadIsShownAndLogged()
 	{
 		using var session = new Session(Session.Meter);
 		var view = session.WaitFor<TransferSuccessForm>();
