@@ -32,7 +32,7 @@ namespace A10024_DDA
             rich_text_box_ = new RichTextBoxLinks.RichTextBoxEx();
             rich_text_box_.Location = new System.Drawing.Point(10, 27);
             rich_text_box_.Size = new System.Drawing.Size(225, 178);
-            rich_text_box_.LinkClicked += new LinkClickedEventHandler(richTextBox1_LinkClicked);
+            rich_text_box_.LinkClicked += new LinkClickedEventHandler(rich_text_box__LinkClicked);
             panel1.Controls.Add(rich_text_box_);
 
             ConfigureFlatButton(ref ok_button_, ButtonType.BUTTON_BLUE);
@@ -92,7 +92,7 @@ namespace A10024_DDA
             ShowDialog();
         }
 
-        void richTextBox1_LinkClicked(object sender, System.Windows.Forms.LinkClickedEventArgs e)
+        void rich_text_box__LinkClicked(object sender, System.Windows.Forms.LinkClickedEventArgs e)
         {
             try
             {

@@ -194,7 +194,7 @@ namespace A10024_DDA
 			this.dialog_proconnect_label_.Text = clinic_id;
 			this.dialog_email_label_.Text = email;
 		}
-		private void question_mark_label__Click(object sender, System.EventArgs e)
+		private void about_pb__Click(object sender, System.EventArgs e)
 		{
 			main_form_.AboutShow();
 		}
@@ -473,7 +473,7 @@ namespace A10024_DDA
 			resources.ApplyResources(this.about_pb_, "about_pb_");
 			this.about_pb_.Name = "about_pb_";
 			this.about_pb_.TabStop = false;
-			this.about_pb_.Click += new System.EventHandler(this.question_mark_label__Click);
+			this.about_pb_.Click += new System.EventHandler(this.about_pb__Click);
 			// 
 			// user_icon_pb_
 			// 

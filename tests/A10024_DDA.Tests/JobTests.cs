@@ -119,7 +119,7 @@ public class JobTests
 			Click(about, "ok_button__Click");
 		}))
 		{
-			Click(view, "question_mark_label__Click");
+			Click(view, "about_pb__Click");
 		}
 		Assert.Equal($"Uploader {typeof(MainForm).Assembly.GetName().Version.ToString(3)} (0)", revision);
 		Assert.Equal(new[] { "www.teldario.example", "support.teldario.example" }.Select(link => new KeyValuePair<int, string>(contact.IndexOf(link), link)), links);
@@ -324,7 +324,7 @@ public class JobTests
 		finally { Application.ThreadException -= handler; }
 		using (OnModal(about => log = Field<string>(about, "test_build_log_")))
 		{
-			Click(view, "question_mark_label__Click");
+			Click(view, "about_pb__Click");
 		}
 		Assert.Equal("fault sixteen", shown);
 		Assert.Contains("InvalidOperationException: fault sixteen", log);
