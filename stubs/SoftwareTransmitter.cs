@@ -23,9 +23,9 @@ namespace A10010_DLL
 		private const uint DETECT = 0x01000000, UPDATE_PROGRESS = 0x02000000, UPLOAD_FAIL = 0x03000000,
 			UPDATE_OFFER = 0x04000000, G6 = 0x05000000, TRANSFER_SUCCESS = 0x06000000, NO_CONTACT = 0x07000000,
 			UPDATE_SUCCESS = 0x08000000, UPDATE_FAILURE = 0x09000000, ANIMAS_INSTRUCTION = 0x0A000000;
-		// Detect events; the timer-based progress moves 2 % per 100 ms tick
+		// Detect events; a timer-based spread of 40 moves the progress 2 % per 100 ms tick
 		private const uint DEVICE_DETECTED = 0x01010000, PROGRESS_INFO = 0x01020000,
-			PROGRESS_TIMER_BASED_START = 0x01030000, TIMER_PERCENT_PER_TICK = 40, DATA_UPLOADING = 0x01040000;
+			PROGRESS_TIMER_BASED_START = 0x01030000, TIMER_BASED_SPREAD = 40, DATA_UPLOADING = 0x01040000;
 		// Upload failures and update offers
 		private const uint LPF_DDA_UPLOAD_REJECTED = UPLOAD_FAIL | 0x01, LPF_DDA_EXTRACT_FAILED = UPLOAD_FAIL | 0x0A,
 			LPF_DDA_SEND_MESSAGE_FAILED = UPLOAD_FAIL | 0x0E;
@@ -254,7 +254,7 @@ namespace A10010_DLL
 				if (!wait_for_pump_instruction(generation)) { send(LPF_DDA_OP_CANCELLED, generation); return; }
 			}
 			send(DEVICE_DETECTED, generation);
-			if (kind == "pump") { send(PROGRESS_TIMER_BASED_START | TIMER_PERCENT_PER_TICK, generation); }
+			if (kind == "pump") { send(PROGRESS_TIMER_BASED_START | TIMER_BASED_SPREAD, generation); }
 
 			var data = new MemoryStream();
 			bool going;
